@@ -18,22 +18,18 @@ public class oc_CharacterController_Movement : MonoBehaviour
 
     void Update()
     {
-        moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
-        moveDirection *= speed;
-
         if (characterController.isGrounded)
         {
+            moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
+            moveDirection *= speed;
             if (Input.GetButton("Jump"))
             {
                 moveDirection.y = jumpSpeed;
             }
         }
-        // Gravity is subtracted every frame, but moveDirection is rebuilt with y = 0 at the start
-        // of each Update, so it does not build up over time.
+        // Gravity is subtracted every frame, so the fall speeds up while in the air.
         moveDirection.y -= gravity * Time.deltaTime;
-        // The position is set on the transform rather than through the CharacterController, so
-        // isGrounded depends on whatever else moves the controller.
-        transform.position += moveDirection * Time.deltaTime;
+        characterController.Move(moveDirection * Time.deltaTime);
     }
 }
 }

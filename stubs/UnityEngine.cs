@@ -317,9 +317,20 @@ namespace UnityEngine
 
     public class Rigidbody : Component { }
 
+    /// <summary>
+    /// The plane y = 0 is the ground: Move stops there, and isGrounded says whether that Move touched it.
+    /// </summary>
     public class CharacterController : Collider
     {
         public bool isGrounded { get; private set; }
+
+        public void Move(Vector3 motion)
+        {
+            var position = transform.position + motion;
+            isGrounded = position.y <= 0;
+            if (isGrounded) position.y = 0;
+            transform.position = position;
+        }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -62,6 +62,27 @@ public class ScriptTests
     }
 
     [Fact]
+    public void CharacterJumpsFromTheGroundAndFallsBack()
+    {
+        var character = new GameObject("Player").AddComponent<oc_CharacterController_Movement>();
+        Engine.Frame(1 / 60f);
+        Input.axes["Horizontal"] = Input.axes["Jump"] = 1;
+        Engine.Frame(1 / 60f);
+        Input.axes.Remove("Jump");
+        float peak = 0;
+        for (int i = 1; i < 60; i++)
+        {
+            Engine.Frame(1 / 60f);
+            peak = Math.Max(peak, character.transform.position.y);
+        }
+        // jumpSpeed² / (2 · gravity) = 1.6, a little less in steps of 1/60 s.
+        Assert.Equal(1.6, peak, 0.1);
+        Assert.Equal(6, character.transform.position.x, 0.01);
+        Assert.Equal(0, character.transform.position.y);
+        Assert.True(character.GetComponent<CharacterController>().isGrounded);
+    }
+
+    [Fact]
     public void PositionMovesItsUnitsASecond()
     {
         var mover = new GameObject("Mover").AddComponent<oc_TF_Position_m_per_sec>();
