@@ -16,9 +16,12 @@ namespace TeldaRio
         
         private void OnEnable()
         {
-            // If this is enabled twice, a second repeating schedule is added, which doubles the
-            // spawn rate.
+            // OnDisable cancels this schedule, so each enable runs a single one.
             InvokeRepeating("Spawn", first_spawning_time, spawn_everySec);
+        }
+        private void OnDisable()
+        {
+            CancelInvoke("Spawn");
         }
         void Spawn()
         {

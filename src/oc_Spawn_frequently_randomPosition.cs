@@ -20,6 +20,10 @@ namespace TeldaRio
         {
             InvokeRepeating("RandomSpawn", first_spawning_time, spawn_everySec);
         }
+        private void OnDisable()
+        {
+            CancelInvoke("RandomSpawn");
+        }
         
         void RandomSpawn()
         {

@@ -136,6 +136,11 @@ namespace UnityEngine
             invokes.Add((methodName, Time.time + time, repeatRate));
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            invokes.RemoveAll(invoke => invoke.method == methodName);
+        }
+
         internal void RunDueInvokes()
         {
             for (int i = 0; i < invokes.Count; i++)

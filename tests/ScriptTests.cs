@@ -245,6 +245,14 @@ public class ScriptTests
         Engine.Frame(0.5f);
         Assert.All(Clones(), c => Assert.Equal(new Vector3(3, 0, 0), c.transform.position));
         Assert.Equal(2, Clones().Length);
+        // Disabled, it spawns nothing; enabled again, it starts one schedule anew.
+        spawner.enabled = false;
+        Engine.Frame(1);
+        Assert.Equal(2, Clones().Length);
+        spawner.enabled = true;
+        Engine.Frame(1);
+        Engine.Frame(0.5f);
+        Assert.Equal(4, Clones().Length);
     }
 
     [Fact]
@@ -257,5 +265,10 @@ public class ScriptTests
         for (int i = 0; i < 20; i++) Engine.Frame(1);
         Assert.Equal(new float[] { 1, 2 }, Clones().Select(c => c.transform.position.x).Distinct().Order());
         Assert.Equal(20, Clones().Length);
+        spawner.enabled = false;
+        Engine.Frame(1);
+        spawner.enabled = true;
+        Engine.Frame(1);
+        Assert.Equal(21, Clones().Length);
     }
 }
