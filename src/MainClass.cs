@@ -1,5 +1,7 @@
 using UnityEngine;
+#if UNITY_EDITOR
 using UnityEditor;
+#endif
 
 namespace TeldaRio
 {
@@ -14,6 +16,7 @@ namespace TeldaRio
         
         public int jjj;
 
+#if UNITY_EDITOR
         /// <summary>
         /// Registers an entry under the editor menu bar, so it runs only in the editor.
         /// </summary>
@@ -24,6 +27,7 @@ namespace TeldaRio
             //Have fun using the plugin ~
             Debug.Log("Welcome to TeldaRio, This is a debug log ...");  
         }
+#endif
 
     }
 }

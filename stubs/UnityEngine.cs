@@ -395,6 +395,8 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager { }
 }
 
+// The editor's own part: a player build (-p:UnityPlayer=true) leaves it out, as the engine does.
+#if UNITY_EDITOR
 namespace UnityEditor
 {
     [AttributeUsage(AttributeTargets.Method)]
@@ -408,3 +410,4 @@ namespace UnityEditor
         }
     }
 }
+#endif
